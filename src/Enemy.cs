@@ -30,8 +30,8 @@ public class Enemy : MonoBehaviour {
 	
 	void Tick () {
 		// Moves on roughly one tick in three, only while alive and before the clock reaches the
-		// next day.
-		if (UnityEngine.Random.Range(0,3) == 0 && !gameManager.Dead && clock.Hour < clock.NextDayAt) {
+		// next day; 12 AM counts as hour 0.
+		if (UnityEngine.Random.Range(0,3) == 0 && !gameManager.Dead && clock.Hour % 12 < clock.NextDayAt) {
 			Move();
 		}
 	}
