@@ -41,8 +41,8 @@ public class Clock : MonoBehaviour {
 				Minutes = 0;
 				Hour++;
 
-				// Checked before the 13-to-1 wrap.
-				if(Hour == NextDayAt)
+				// Checked before the 13-to-1 wrap; a dead player does not reach the next day.
+				if(Hour == NextDayAt && !GetComponent<GameManager>().Dead)
 				{
 					GameObject.Find("Sound - Bell Toll").GetComponent<AudioSource>().Play();
 					SuccessLabel.enabled = true;

@@ -37,6 +37,7 @@ public class Door : MonoBehaviour {
 	public void OpenDoor () {
 		Down = false;
 		GetComponent<AudioSource>().Play();
+		StopCoroutine("Close");
 		StartCoroutine("Open");
 	}
 	

@@ -54,8 +54,12 @@ namespace UnityEngine
 		public void StartCoroutine (string methodName) {
 			IEnumerator routine = (IEnumerator) GetType ().GetMethod (methodName, Engine.AnyMember).Invoke (this, null);
 			if (routine.MoveNext ()) {
-				Engine.coroutines.Add ((this, routine));
+				Engine.coroutines.Add ((this, methodName, routine));
 			}
+		}
+
+		public void StopCoroutine (string methodName) {
+			Engine.coroutines.RemoveAll (c => c.Item1 == this && c.Item2 == methodName);
 		}
 	}
 
@@ -211,7 +215,7 @@ namespace UnityEngine
 		/// </summary>
 		public static Action<string> SceneBuilder;
 		internal static List<Invocation> invokes = new List<Invocation> ();
-		internal static List<(MonoBehaviour, IEnumerator)> coroutines = new List<(MonoBehaviour, IEnumerator)> ();
+		internal static List<(MonoBehaviour, string, IEnumerator)> coroutines = new List<(MonoBehaviour, string, IEnumerator)> ();
 		static double clock;
 
 		/// <summary>
@@ -263,9 +267,9 @@ namespace UnityEngine
 					}
 				}
 			}
-			foreach ((MonoBehaviour owner, IEnumerator routine) in coroutines.ToArray ()) {
+			foreach ((MonoBehaviour owner, string method, IEnumerator routine) in coroutines.ToArray ()) {
 				if (owner.gameObject.activeInHierarchy && !routine.MoveNext ()) {
-					coroutines.Remove ((owner, routine));
+					coroutines.Remove ((owner, method, routine));
 				}
 			}
 			Each ("LateUpdate");

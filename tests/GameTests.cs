@@ -273,6 +273,18 @@ public class GameTests {
 		Engine.Run (5f);
 		Assert.NotSame (clock, Get<Clock> ("Game Manager"));
 		Assert.StartsWith ("Day 3 (12:0", Get<UILabel> ("Time Label").text);
+
+		Load ("Game Scene");
+		PlayerPrefs.SetInt ("Day", 2);
+		Get<Enemy> ("Enemy").StartNode = Get<PositionNode> ("Left Door Node");
+		RunUntil (() => Game ().Dead);
+		Get<Clock> ("Game Manager").Hour = 5;
+		Get<Clock> ("Game Manager").Minutes = 59;
+		Engine.Run (2f);
+		Assert.False (Get<UILabel> ("Success Label").enabled);
+		Assert.Equal (1, PlayerPrefs.GetInt ("Day"));
+		Engine.Run (5.2f);
+		Assert.Equal ("Screamer", Application.loadedLevelName);
 	}
 
 	[Fact]
