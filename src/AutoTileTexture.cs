@@ -4,10 +4,9 @@ public class AutoTileTexture : MonoBehaviour {
 	public float ScaleToTilesWall = 0.3f;
 	// Use this for initialization
 	void Start () {
-		float taxtmul = ScaleToTilesWall;
 		// Tiling follows world scale, so a 10-unit-wide wall at 0.3 repeats the texture 3 times
 		// across.
-		gameObject.renderer.material.mainTextureScale = new Vector2(gameObject.transform.lossyScale.x/* wall width*/ * taxtmul,gameObject.transform.lossyScale.y/* wall height*/ * taxtmul);
+		gameObject.renderer.material.mainTextureScale = new Vector2(gameObject.transform.lossyScale.x/* wall width*/ * ScaleToTilesWall,gameObject.transform.lossyScale.y/* wall height*/ * ScaleToTilesWall);
 	}
 	
 	// Update is called once per frame
